@@ -36,7 +36,7 @@ namespace ResizeFoto
             {
                 try
                 {
-                    FileStream fs = new FileStream(inputFileName, FileMode.Open);
+                    FileStream fs = new FileStream(inputFileName, FileMode.Open, FileAccess.Read);
 
                     //... получите картинку
                     ResizeAndSave(fs, 190, 120, outputFileName);
