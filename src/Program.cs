@@ -15,6 +15,8 @@ namespace ResizeFoto
             // Always writes BMP regardless of the output file's extension, overwriting any
             // existing file.
             b.Save(FileName, ImageFormat.Bmp);
+            b.Dispose();
+            img.Dispose();
         }
 
         static void Main(string[] args)
@@ -36,13 +38,11 @@ namespace ResizeFoto
             {
                 try
                 {
-                    FileStream fs = new FileStream(inputFileName, FileMode.Open, FileAccess.Read);
-
-                    //... получите картинку
-                    ResizeAndSave(fs, 190, 120, outputFileName);
-                    // Skipped if ResizeAndSave throws, because the catch below swallows every
-                    // exception.
-                    fs.Close();
+                    using (FileStream fs = new FileStream(inputFileName, FileMode.Open, FileAccess.Read))
+                    {
+                        //... получите картинку
+                        ResizeAndSave(fs, 190, 120, outputFileName);
+                    }
 
                 }
                 catch (Exception)
